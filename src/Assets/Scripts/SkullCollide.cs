@@ -10,7 +10,7 @@ public class SkullCollide : MonoBehaviour {
 	
 	}
 
-	void OnTrigerEnter2D(Collider2D col){
+	void OnTriggerEnter2D(Collider2D col){
 		if (col.gameObject.tag == "Skull"){
 			score++;
 			Destroy(col.gameObject);

@@ -19,7 +19,7 @@ public static class Game {
 		player.AddComponent<SkullCollide> ();
 		var control = player.AddComponent<CharControl> ();
 		control.groundCheck = player.transform;
-		control.whatIsGround.value = 1 << 8;
+		control.whatIsGround.value = 1 << ground.layer;
 		control.scoreText = new GameObject ("score").AddComponent<Text> ();
 		new GameObject ("Main Camera").AddComponent<Camera> ().gameObject.AddComponent<camera> ().target = player.transform;
 	}
